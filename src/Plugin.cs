@@ -131,13 +131,13 @@ namespace MagnificusModStarterDecks
 		{
 			/// <summary>
 			/// Leaving challenge mode puts tentacleIndex back to 1 unconditionally. packsOpened is
-			/// reset only when ExpensivePelts is active, so a value of 69 can remain if the
-			/// challenge was switched off before exiting.
+			/// reset when ExpensivePelts is active or it still holds 69, so the value is cleared
+			/// even if the challenge was switched off before exiting.
 			/// </summary>
 			public static void Prefix()
 			{
 				SaveManager.SaveFile.gbcData.tentacleIndex = 1;
-				if (AscensionSaveData.Data.ChallengeIsActive(AscensionChallenge.ExpensivePelts))
+				if (AscensionSaveData.Data.ChallengeIsActive(AscensionChallenge.ExpensivePelts) || SaveManager.SaveFile.gbcData.packsOpened == 69)
 				{
 					SaveManager.SaveFile.gbcData.packsOpened = 1;		
 				}

@@ -75,12 +75,13 @@ public class PluginTests
     }
 
     [Theory]
-    [InlineData(true, 1)]
-    [InlineData(false, 69)]
-    public void ExitAscensionResetsTentacleIndexAndPacksOnlyWithExpensivePelts(bool pelts, int packsOpened)
+    [InlineData(true, 5, 1)]
+    [InlineData(false, 69, 1)]
+    [InlineData(false, 5, 5)]
+    public void ExitAscensionResetsTentacleIndexAndPacksWithExpensivePeltsOrItsFlag(bool pelts, int packsBefore, int packsOpened)
     {
         Load(true, pelts);
-        SaveManager.SaveFile.gbcData.packsOpened = 69;
+        SaveManager.SaveFile.gbcData.packsOpened = packsBefore;
         new AscensionMenuScreens().ExitAscension();
         Assert.Equal(1, SaveManager.SaveFile.gbcData.tentacleIndex);
         Assert.Equal(packsOpened, SaveManager.SaveFile.gbcData.packsOpened);
