@@ -80,7 +80,7 @@ namespace MagnificusModStarterDecks
         }
 		
 		[HarmonyPatch(typeof(AscensionSaveData), "Initialize")]
-        public class BoardManager3D_Initialize
+        public class AscensionSaveData_Initialize
         {
             public static void Prefix()
             {
@@ -92,7 +92,7 @@ namespace MagnificusModStarterDecks
         }
 		
 		[HarmonyPatch(typeof(AscensionMenuScreens), "Awake")]
-        public class aaahhhh
+        public class AscensionMenuScreens_Awake
         {
             public static void Prefix()
             {
@@ -101,7 +101,7 @@ namespace MagnificusModStarterDecks
         }
 		
 		[HarmonyPatch(typeof(DiskCardGame.AscensionMenuScreens), "TransitionToGame")]
-		public class aaahhhh3
+		public class AscensionMenuScreens_TransitionToGame
 		{
 			/// <summary>
 			/// Harmony binds this parameter to the patched method's newRun argument by name, so the
@@ -127,7 +127,7 @@ namespace MagnificusModStarterDecks
 		}
 
 		[HarmonyPatch(typeof(DiskCardGame.AscensionMenuScreens), "ExitAscension")]
-		public class aaahhhh2
+		public class AscensionMenuScreens_ExitAscension
 		{
 			/// <summary>
 			/// Leaving challenge mode puts tentacleIndex back to 1 unconditionally. packsOpened is
