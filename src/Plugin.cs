@@ -100,7 +100,7 @@ namespace MagnificusModStarterDecks
             }
         }
 		
-		[HarmonyPatch(typeof(DiskCardGame.AscensionMenuScreens), "TransitionToGame")]
+		[HarmonyPatch(typeof(AscensionMenuScreens), "TransitionToGame")]
 		public class AscensionMenuScreens_TransitionToGame
 		{
 			/// <summary>
@@ -126,7 +126,7 @@ namespace MagnificusModStarterDecks
 			}
 		}
 
-		[HarmonyPatch(typeof(DiskCardGame.AscensionMenuScreens), "ExitAscension")]
+		[HarmonyPatch(typeof(AscensionMenuScreens), "ExitAscension")]
 		public class AscensionMenuScreens_ExitAscension
 		{
 			/// <summary>
